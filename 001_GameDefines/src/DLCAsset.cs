@@ -1,0 +1,14 @@
+using UnityEngine;
+using LitJson;
+
+public class DLCAsset : DownloadRequest
+{
+    const char ASSET_TAG_DELIMITER = ',';
+    public AssetType assetType = AssetType.TYPETEXTASSET;
+    
+    public DLCAsset(string assetKey, string downloadURL, string tagList, string assetTypeString, string downloadSizeString) : base(assetKey, downloadURL, tagList, downloadSizeString)
+    {
+        // TYPETEXTASSET is passed as the fallback for AsEnumValue, matching the field initializer.
+        assetType = assetTypeString.AsEnumValue(AssetType.TYPETEXTASSET);
+    }
+}

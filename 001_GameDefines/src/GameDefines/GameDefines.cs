@@ -1,0 +1,100 @@
+namespace GameDefines
+{
+	public enum EActorSpawnable
+	{
+		PICKUP_1 = 0,
+		PICKUP_2 = 1,
+		DROID_GUNSHIP = 2,
+		AT_AP = 3,
+		SNOWSPEEDER = 4,
+		AT_AT_DRIVER = 5,
+		VULTURE_DROID = 6,
+		V_WING = 7,
+		TRI_FIGHTER = 8,
+		INTERCEPTOR = 9,
+		SCOUT_FIGHTER = 10,
+		B_WING = 11,
+		STAR_DESTROYER = 12,
+		BATTLE_DROID = 13,
+		SUPER_BATTLE_DROID = 14,
+		WOOKIEE = 15,
+		TARFULL = 16,
+		GREE = 17,
+		STORMTROOPER = 18,
+		CORPS_TROOPER = 19,
+		ANAKIN = 20,
+		ITHORIAN_JEDI = 21,
+		TEN_NUMB = 22,
+		IMPERIAL_CREW = 23,
+		IMPERIAL_OFFICER = 24,
+		DARTH_VADER = 25,
+		PALPATINE = 26,
+		NELMOLDIAN = 27,
+		V_WING_PILOT = 28,
+		REBEL_PILOT = 29,
+		VEERS = 30,
+		JEK_14 = 31,
+		CHEWBACCA = 32,
+		DAK_RALTER = 33,
+		SNOW_TROOPER = 34,
+		LUKE = 35,
+		CRATE = 36,
+		MUSHROOM_1 = 37,
+		MUSHROOM_2 = 38,
+		SNOWMAN = 39,
+		COLLATERAL_MUSHROOM_1_FLYING = 40,
+		COLLATERAL_MUSHROOM_2_FLYING = 41,
+		COLLATERAL_SNOWMAN_FLYING = 42,
+		COLLATERAL_GUN_1 = 43,
+		COLLATERAL_ASTEROID_1 = 44,
+		COLLATERAL_ASTEROID_2 = 45,
+		COLLATERAL_ASTEROID_3 = 46,
+		COLLATERAL_ASTEROID_4 = 47,
+		COLLATERAL_ASTEROID_5 = 48,
+		COLLATERAL_ASTEROID_6 = 49,
+		COLLATERAL_RADAR = 50,
+		COLLATERAL_BEACON = 51,
+		PICKUP_HOLOCRON_FLOATING = 52,
+		PICKUP_HOLOCRON = 53,
+		PICKUP_HEALTH_FLOATING = 54,
+		AT_AT = 55,
+		TIE_FIGHTER = 56,
+		PICKUP_HEALTH = 57,
+		X_WING = 58,
+		GAUNTLET = 59,
+		GRIEVOUS = 60,
+		/// <summary>
+		/// NUM_ACTORS_SPAWNABLE and ACTOR_UNINITIALISED share 61. A new actor goes before them, and
+		/// both must move up.
+		/// </summary>
+		NUM_ACTORS_SPAWNABLE = 61,
+		ACTOR_UNINITIALISED = 61
+	}
+
+	internal enum EDamageTypeCore
+	{
+		DEFAULT = 0,
+		FIRE = 1,
+		BULLET = 2,
+		IMPACT = 3,
+		NUM_DAMAGE_TYPES_CORE = 4
+	}
+
+	/// <summary>
+	/// LAZER starts at 4, the value of NUM_DAMAGE_TYPES_CORE, extending the core list.
+	/// NUM_DAMAGE_TYPES_PROJECT, 5, counts both lists.
+	/// </summary>
+	public enum EDamageTypeProject
+	{
+		LAZER = 4,
+		NUM_DAMAGE_TYPES_PROJECT = 5
+	}
+
+	public enum EMedal
+	{
+		NONE = 0,
+		BRONZE = 1,
+		SILVER = 2,
+		GOLD = 3
+	}
+}

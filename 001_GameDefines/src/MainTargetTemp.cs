@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MainTargetTemp : MonoBehaviour
+{
+    private void Start()
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PartnerVersionSetup : MonoBehaviour
+{
+    private bool _hasFinished;
+
+    private void Awake()
+    {
+    }
+
+    private void Update()
+    {
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public static partial class PlayerData
+{
+    /// <summary>
+    /// Always overwrites the overall best. The old stored value is copied to the previous-best key
+    /// first, but only when the new score is higher.
+    /// </summary>
+    public static void SetBestNumHolocronsCollected(int numHolocrons)
+    {
+        if (numHolocrons > GetBestTotalNumHolocronsCollected() && PlayerPrefs.HasKey(PlayerDataKeys.BEST_HOLOCRONS_COLLECTED) == true)
+        {
+            SetPreviousBestNumHolocronsCollected(PlayerPrefs.GetInt(PlayerDataKeys.BEST_HOLOCRONS_COLLECTED));
+        }
+
+        PlayerPrefs.SetInt(PlayerDataKeys.BEST_HOLOCRONS_COLLECTED, numHolocrons);
+    }
+
+    /// <summary>
+    /// Per-level key is the fixed prefix plus levelCode. Writes happen only on a strictly higher
+    /// score, and that score also becomes the overall best.
+    /// </summary>
+    public static void SetBestNumHolocronsCollected(string levelCode, int numHolocrons)
+    {
+        int prevHighscore = GetBestNumHolocronsCollected(levelCode);
+
+        if(numHolocrons > prevHighscore)
+        {
+            PlayerPrefs.SetInt(PlayerDataKeys.LEVEL_SCORE_HOLOCRONS_COLLECTED + levelCode, numHolocrons);
+            SetBestNumHolocronsCollected(numHolocrons);
+        }
+    }
+
+    public static void SetPreviousBestNumHolocronsCollected(int numHolocrons)
+    {
+        PlayerPrefs.SetInt(PlayerDataKeys.PREV_BEST_HOLOCRONS_COLLECTED, numHolocrons);
+    }
+
+    public static void SetFirstSideSelected(GameDefines.ESide side)
+    {
+        // Stores the enum's integer value, so reordering ESide changes what saved values mean.
+        PlayerPrefs.SetInt(PlayerDataKeys.FIRST_SIDE_SELECTED, (int)side);
+    }
+}
