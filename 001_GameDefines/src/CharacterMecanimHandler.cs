@@ -240,6 +240,18 @@ public class CharacterMecanimHandler : MonoBehaviour
         _firingLayerWeightActual = Mathf.MoveTowards(_firingLayerWeightActual, _firingLayerWeightRequested, time);
         _animator.SetLayerWeight(firingLayer, _firingLayerWeightActual);
     }
+
+    /// <summary>
+    /// Hands the gameplay movement values to the animator's parameters of the same names.
+    /// </summary>
+    private void UpdateMovementValues()
+    {
+        _animator.SetFloat("MotionSpeed", _motionSpeed);
+        _animator.SetFloat("VerticalSpeed", _verticalSpeed);
+        _animator.SetBool("IsGrounded", _isGrounded);
+        _animator.SetFloat("MotionAngle", _animAngle);
+    }
+
     public void SetAnimationFloat(string paramName, float value)
     {
         _animator.SetFloat(paramName, value);

@@ -125,6 +125,22 @@ public class LEGOIDFacade
 	{
 	}
 
+	/// <summary>
+	/// The single facade, made on first use.
+	/// </summary>
+	public static LEGOIDFacade Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = new LEGOIDFacade ();
+			}
+
+			return instance;
+		}
+	}
+
 	public void SetUpLegoIDWindow (Rect placing, string callbackObjectName, string[] callbacks)
 	{
 		SetUpLocation (placing);

@@ -41,6 +41,14 @@ public class MusicFlowHandler : MonoBehaviour, ILocationHandler
         }
     }
 
+    /// <summary>
+    /// Low, so location handlers of higher priority see each move first.
+    /// </summary>
+    int ILocationHandler.locationChangePriority
+    {
+        get { return (int)ePriority.LOW; }
+    }
+
 #endregion
 
 	void Start()

@@ -27,6 +27,18 @@ public class PathActor : MonoBehaviour
 
     public PathBlock _pBlock
     {
-        set { }
+        set
+        {
+            // Listeners hear only of a block that differs from the current one.
+            if (_block != value)
+            {
+                _block = value;
+
+                if (_onEnteredNewBlock != null)
+                {
+                    _onEnteredNewBlock(_block);
+                }
+            }
+        }
     }
 }

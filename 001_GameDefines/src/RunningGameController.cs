@@ -36,7 +36,7 @@ public class RunningGameController : GameController
     public SimpleCharacterController_BRIVOLIA _player;
 
     PathCharacterFollower _characterFollower;
-    GeneratedPath _path;
+    GeneratedPath _path = new GeneratedPath();
     float _currPlayerPathProgress;
     float _maxPlayerPathProgress;
     int _blocksSinceLastCorner;
@@ -85,6 +85,12 @@ public class RunningGameController : GameController
 
         //create holocrons
         ObjectPool.CreatePool<ActorHolocron>(Level._pInstance._holocronPrefab, 20);
+
+        // Lay the look-ahead blocks now that the pools exist.
+        for (int i = 0; i < _numBlocksAhead; i++)
+        {
+            AddRandomPathBlock();
+        }
     }
 
     protected override void SetUpCamera()
@@ -277,11 +283,12 @@ public class RunningGameController : GameController
     public override void InitialiseCharacter(SimpleCharacterController_BRIVOLIA character)
     {
         _player = character;
+        _player.GetComponent<PathActor>()._onEnteredNewBlock += OnPlayerEnteredNewBlock;
     }
 
     private void StartRage()
     {
-        _rageEffect._Visible(true);
+        _rageEffect.Visible(true);
         // Only blocks already in the path get the flag. Each must be a PathBlock_RunningGame, or
         // the cast throws.
         foreach (PathBlock block in _path._blocks)
@@ -292,7 +299,7 @@ public class RunningGameController : GameController
 
     private void EndRage()
     {
-        _rageEffect._Visible(false);
+        _rageEffect.Visible(false);
         foreach (PathBlock block in _path._blocks)
         {
             ((PathBlock_RunningGame)block)._rageMode = false;

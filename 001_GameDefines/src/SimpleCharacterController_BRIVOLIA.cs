@@ -24,6 +24,19 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
 
     private const float DEATH_SOUND_VOL = 1f;
 
+    /// <summary>
+    /// The weapons this character attacks with. The global EWeapon lists other ones.
+    /// </summary>
+    public enum EWeapon
+    {
+        LIGHTSABER,
+        BLASTER,
+        FORCE_LIGHTNING,
+        PUSH,
+        RAGE_BLASTER,
+        RAGE_SABER
+    }
+
     public Transform _walkTo; //For NPCs not controlled by a pathfinder, they just walk to the target
     public bool _doWalkToTarget;
     public bool _autoWalkAlongPath;
@@ -44,7 +57,7 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
     public string _takeDamageSoundGroup;
 
     bool _isHuman;
-    string[] _attackableStates;
+    public string[] _attackableStates;
     PathActor _pathActor;
     PathActor _targetPathActor;
     ActorBase _targetActor;
@@ -106,6 +119,8 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
     protected override void Update()
     {
         base.Update();
+
+        _attackTimeout -= Time.deltaTime;
     }
 
     private void UpdateAi()

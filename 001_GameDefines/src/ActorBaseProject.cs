@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ActorBaseProject : ActorBase
+{
+    public ControllerActor _controller;
+    public Transform[] _weaponTransforms;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ControllerActor : MonoBehaviour
+{
+    public Camera _camera;
+}

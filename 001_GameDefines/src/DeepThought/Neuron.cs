@@ -1,0 +1,6 @@
+namespace DeepThought
+{
+    public class Neuron
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public class GUIAnchor
+{
+    public enum LockAspect
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GUIEd_Object : MonoBehaviour
+{
+    public enum ChangeFlag
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public class GUIEd_Styles
+{
+    public interface IOutlineList
+    {
+    }
+}

@@ -1,0 +1,3 @@
+public class PathBlock_GroundedCorner : PathBlock_RunningGame
+{
+}

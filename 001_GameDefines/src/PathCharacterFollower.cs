@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PathCharacterFollower : MonoBehaviour
+{
+    public Vector3 _gravity;
+}

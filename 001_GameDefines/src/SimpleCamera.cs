@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SimpleCamera : MonoBehaviour
+{
+    public bool _disableControl;
+}

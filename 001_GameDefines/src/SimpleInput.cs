@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SimpleInput : MonoBehaviour
+{
+    public bool _releaseButtonsWhenNotControlling;
+}

@@ -1,0 +1,6 @@
+namespace ZenriLia
+{
+    public class CarSpecs
+    {
+    }
+}
