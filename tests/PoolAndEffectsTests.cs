@@ -1,0 +1,55 @@
+using UnityEngine;
+using Xunit;
+
+public class PoolAndEffectsTests : EngineTest
+{
+    [Fact]
+    public void FiredParticleEffectGoesBackToItsPoolAfterFiveSeconds()
+    {
+        GameObject holder = new GameObject("Prefabs");
+        holder.SetActive(false);
+        GameObject prefab = new GameObject("Explosion");
+        prefab.transform.SetParent(holder.transform);
+        prefab.AddComponent<PoolableObject>();
+        prefab.AddComponent<ParticlePooled>();
+        ObjectPool.CreatePool<PoolableObject>(prefab, 1);
+
+        // Fired while inactive, its own OnEnable would end the effect at once, so the pool activates it first.
+        PoolableObject effect = ObjectPool.PopPool(typeof(PoolableObject), new GameObject("At").transform, false, false, true);
+        effect.GetComponent<ParticlePooled>().FireEffects();
+        Frames(1, 4.9f);
+        Assert.True(effect.gameObject.activeSelf);
+
+        Frames(1, 0.2f);
+        Assert.False(effect.gameObject.activeSelf);
+        Assert.False(effect._active);
+        Assert.Same(effect, ObjectPool.Instantiate<PoolableObject>(prefab));
+    }
+
+    [Fact]
+    public void LaserEffectSpansStartToEndAndHidesWithoutAnEnd()
+    {
+        GameObject cameraObject = new GameObject("Camera");
+        cameraObject.tag = "MainCamera";
+        cameraObject.AddComponent<Camera>();
+
+        GameObject effectObject = new GameObject("LaserEffect");
+        MeshRenderer renderer = effectObject.AddComponent<MeshRenderer>();
+        LaserEffect effect = effectObject.AddComponent<LaserEffect>();
+        effect.sabreMaterial = new Material("Sabre");
+        effect.start = new GameObject("Start").transform;
+        effect.end = new GameObject("End").transform;
+        effect.end.position = new Vector3(0f, 18f, 0f);
+        renderer.enabled = false;
+
+        Frames(1);
+        AssertNear(new Vector3(0f, 17.5f, 0f), effect.transform.position);
+        AssertNear(new Vector3(1f, 1f, 2f), effect.transform.localScale);
+        Assert.Equal(540f, effect.sabreMaterial.GetFloat("_LineLength"), 3);
+        Assert.True(renderer.enabled);
+
+        effect.end = null;
+        Frames(1);
+        Assert.False(renderer.enabled);
+    }
+}
