@@ -440,7 +440,6 @@ namespace UnityEngine
             if (value is Object obj)
                 return map.TryGetValue(obj, out object mapped) ? mapped : obj;
 
-            copied = deep;
             if (deep == false || value is Delegate)
             {
                 copied = false;
