@@ -136,12 +136,16 @@ Attack();
 Console.WriteLine($"6. Saber attack: {Health()}; animator triggers [{string.Join(", ", animator.triggers)}], sounds [{Played(playerObject)}].");
 
 player._weaponType = SimpleCharacterController_BRIVOLIA.EWeapon.BLASTER;
+player._pTarget = opponentB.transform;
 Frames(16);
 Attack();
 Frames(1);
 Laser shot = UnityEngine.Object.FindObjectsOfType<Laser>().First(candidate => candidate._active);
-// The engine sends the trigger when the shot meets the opponent.
-opponentB.transform.position = shot.transform.position;
+// The engine sends the trigger when the shot reaches the opponent.
+while ((shot.transform.position - opponentB.transform.position).magnitude > 1)
+{
+    Frames(1);
+}
 shot.gameObject.SendMessage("OnTriggerEnter", opponentB.GetComponent<Collider>());
 Console.WriteLine($"7. Blaster attack: the laser from {hand.name} hit {opponentB.name}: {Health()}; laser back in the pool {shot._active == false && shot.gameObject.activeSelf == false}; player sounds [{Played(playerObject)}], sound manager [{Played(audio)}].");
 
@@ -185,7 +189,8 @@ GameObject Child(string name, Transform parent)
 T Block<T>(GameObject owner, float length) where T : PathBlock
 {
     T block = owner.AddComponent<T>();
-    block._positionAtEnd = new Vector3(0, 0, length);
+    block._positionAtStart = new Vector3(0, 0, length);
+    block._positionAtEnd = new Vector3(0, 0, 2 * length);
     return block;
 }
 
