@@ -27,6 +27,24 @@ public class PoolAndEffectsTests : EngineTest
     }
 
     [Fact]
+    public void AnEmptyPoolGrowsWithAnInactiveCopyOfItsPrefab()
+    {
+        GameObject holder = new GameObject("Prefabs");
+        holder.SetActive(false);
+        GameObject prefab = new GameObject("Block");
+        prefab.transform.SetParent(holder.transform);
+        prefab.AddComponent<PathBlock_RunningGame>()._positionAtEnd = new Vector3(0f, 0f, 5f);
+        ObjectPool.CreatePool<PathBlock_RunningGame>(prefab, 1);
+
+        PathBlock_RunningGame first = ObjectPool.Instantiate<PathBlock_RunningGame>(prefab);
+        PathBlock_RunningGame second = ObjectPool.Instantiate<PathBlock_RunningGame>(prefab);
+
+        Assert.NotSame(first, second);
+        Assert.False(second.gameObject.activeSelf);
+        AssertNear(new Vector3(0f, 0f, 5f), second._positionAtEnd);
+    }
+
+    [Fact]
     public void LaserEffectSpansStartToEndAndHidesWithoutAnEnd()
     {
         GameObject cameraObject = new GameObject("Camera");

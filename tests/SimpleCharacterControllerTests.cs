@@ -38,6 +38,20 @@ public class SimpleCharacterControllerTests : RunningSceneTest
     }
 
     [Fact]
+    public void SaberPassesOverADeadOpponent()
+    {
+        Build();
+        ActorBaseOpponent dead = Opponent(2, 0);
+        ActorBaseOpponent alive = Opponent(4, 0);
+        dead.OnDeath();
+
+        Press("Attack");
+
+        Assert.Equal(1500f, dead._data._pHealth);
+        Assert.Equal(1490f, alive._data._pHealth);
+    }
+
+    [Fact]
     public void SaberWaitsForItsCooldown()
     {
         Build();
