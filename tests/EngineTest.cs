@@ -23,6 +23,18 @@ public abstract class EngineTest
             Engine.Frame(deltaTime);
     }
 
+    /// <summary>
+    /// A prefab: an object under an inactive holder, so it never wakes; its clones do.
+    /// </summary>
+    protected static T Prefab<T>(string name) where T : Component
+    {
+        GameObject holder = new GameObject("Prefabs");
+        holder.SetActive(false);
+        GameObject prefab = new GameObject(name);
+        prefab.transform.SetParent(holder.transform);
+        return prefab.AddComponent<T>();
+    }
+
     protected static void AssertNear(Vector3 expected, Vector3 actual, float tolerance = 1e-3f)
     {
         Assert.True((expected - actual).magnitude <= tolerance, "expected " + expected + " but was " + actual);

@@ -6,11 +6,7 @@ public class PoolAndEffectsTests : EngineTest
     [Fact]
     public void FiredParticleEffectGoesBackToItsPoolAfterFiveSeconds()
     {
-        GameObject holder = new GameObject("Prefabs");
-        holder.SetActive(false);
-        GameObject prefab = new GameObject("Explosion");
-        prefab.transform.SetParent(holder.transform);
-        prefab.AddComponent<PoolableObject>();
+        GameObject prefab = Prefab<PoolableObject>("Explosion").gameObject;
         prefab.AddComponent<ParticlePooled>();
         ObjectPool.CreatePool<PoolableObject>(prefab, 1);
 
@@ -29,11 +25,8 @@ public class PoolAndEffectsTests : EngineTest
     [Fact]
     public void AnEmptyPoolGrowsWithAnInactiveCopyOfItsPrefab()
     {
-        GameObject holder = new GameObject("Prefabs");
-        holder.SetActive(false);
-        GameObject prefab = new GameObject("Block");
-        prefab.transform.SetParent(holder.transform);
-        prefab.AddComponent<PathBlock_RunningGame>()._positionAtEnd = new Vector3(0f, 0f, 5f);
+        GameObject prefab = Prefab<PathBlock_RunningGame>("Block").gameObject;
+        prefab.GetComponent<PathBlock_RunningGame>()._positionAtEnd = new Vector3(0f, 0f, 5f);
         ObjectPool.CreatePool<PathBlock_RunningGame>(prefab, 1);
 
         PathBlock_RunningGame first = ObjectPool.Instantiate<PathBlock_RunningGame>(prefab);

@@ -14,20 +14,16 @@ public class ProjectileTests : EngineTest
         cameraObject.tag = "MainCamera";
         Camera camera = cameraObject.AddComponent<Camera>();
 
-        GameObject holder = new GameObject("Prefabs");
-        holder.SetActive(false);
-        GameObject prefab = new GameObject("Laser");
-        prefab.transform.SetParent(holder.transform);
-        Laser laser = prefab.AddComponent<Laser>();
+        Laser laser = Prefab<Laser>("Laser");
         GameObject quad = new GameObject("Quad");
         quad.AddComponent<MeshRenderer>();
-        quad.transform.SetParent(prefab.transform);
+        quad.transform.SetParent(laser.transform);
         laser._quad = quad.transform;
         laser._speed = 30f;
         laser._life = 100f;
         laser._damage = 6f;
 
-        new GameObject("Game").AddComponent<GameController>()._laserPrefab = prefab;
+        new GameObject("Game").AddComponent<GameController>()._laserPrefab = laser.gameObject;
 
         _firer = Actor<ActorBaseProject>(10f, out _firerBody);
         _firer._controller = _firer.gameObject.AddComponent<ControllerActor>();

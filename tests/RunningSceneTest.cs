@@ -21,8 +21,6 @@ public abstract class RunningSceneTest : EngineTest
     protected Transform[] _leftBones;
     protected ParticleSystem _weaponParticles;
 
-    GameObject _prefabs;
-
     protected GeneratedPath _pPath
     {
         get { return (GeneratedPath)typeof(RunningGameController).GetField("_path", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_controller); }
@@ -31,8 +29,6 @@ public abstract class RunningSceneTest : EngineTest
     protected void Build(SimpleCharacterController_BRIVOLIA.EWeapon weapon = SimpleCharacterController_BRIVOLIA.EWeapon.LIGHTSABER, string levelName = "Level")
     {
         Random.InitState(7);
-        _prefabs = new GameObject("Prefabs");
-        _prefabs.SetActive(false);
 
         GameObject levelObject = new GameObject(levelName);
         levelObject.SetActive(false);
@@ -133,11 +129,6 @@ public abstract class RunningSceneTest : EngineTest
     protected static bool Played(AudioSource source, string clip)
     {
         return source.played.Any(played => played.name == clip);
-    }
-
-    T Prefab<T>(string name) where T : Component
-    {
-        return Child(name, _prefabs.transform, Vector3.zero).gameObject.AddComponent<T>();
     }
 
     static T Block<T>(T block, float length) where T : PathBlock
