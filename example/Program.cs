@@ -128,8 +128,7 @@ for (int i = 0; i < 4; i++)
     Console.WriteLine($"5. Player entered block {i} ({block.GetType().Name} at {block.transform.position}): {path._numBlocks} blocks ({Kinds()}), length {path._totalLength}{door}.");
 }
 
-// Start's blob shadow has turned the player's transform, so the opponents stand along its forward:
-// one within saber reach, one beyond it.
+// The opponents stand along the player's running direction: one within saber reach, one beyond it.
 opponentA.transform.position = player.transform.position + player.transform.forward * 3;
 opponentB.transform.position = player.transform.position + player.transform.forward * 8;
 Attack();

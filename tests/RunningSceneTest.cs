@@ -58,7 +58,12 @@ public abstract class RunningSceneTest : EngineTest
         laser._quad = Child("Quad", laser.transform, Vector3.zero);
         laser._life = 100;
         _controller._laserPrefab = laser.gameObject;
-        _controller._lightsaberPrefab = Prefab<Lightsaber>("Lightsaber").gameObject;
+        Lightsaber lightsaber = Prefab<Lightsaber>("Lightsaber");
+        lightsaber._speed = 100;
+        lightsaber._life = 1;
+        lightsaber._damage = 50;
+        lightsaber._destroyOnHit = true;
+        _controller._lightsaberPrefab = lightsaber.gameObject;
         levelObject.SetActive(true);
 
         new GameObject("Follower").AddComponent<PathCharacterFollower>()._gravity = Vector3.up;
@@ -115,7 +120,8 @@ public abstract class RunningSceneTest : EngineTest
         GameObject opponentObject = new GameObject("Opponent");
         opponentObject.AddComponent<ActorData>()._health = 1500;
         ActorBaseOpponent opponent = opponentObject.AddComponent<ActorBaseOpponent>();
-        opponent.transform.position = _player.transform.position + Quaternion.AngleAxis(angle, _player.transform.right) * _player.transform.forward * distance;
+        // On the ground, angle degrees round from the running direction (+z).
+        opponent.transform.position = _player.transform.position + Quaternion.AngleAxis(angle, Vector3.up) * Vector3.forward * distance;
         Level._pInstance._opponentFaction.Add(opponent);
         Level._pInstance._opponentFactionNotSpawnable.Add(opponent);
         return opponent;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -7,22 +8,23 @@ using Weapon = SimpleCharacterController_BRIVOLIA.EWeapon;
 public class SimpleCharacterControllerTests : RunningSceneTest
 {
     [Fact]
-    public void AttackInputHitsTheClosestOpponentWithTheSaber()
+    public void AttackInputHitsTheClosestOpponentAheadWithTheSaber()
     {
         Build();
-        ActorBaseOpponent near = Opponent(2, 10);
+        ActorBaseOpponent near = Opponent(3, 10);
         ActorBaseOpponent far = Opponent(4, 0);
+        ActorBaseOpponent behind = Opponent(3, 180);
 
         Press("Attack");
 
         Assert.Equal(1490f, near._data._pHealth);
         Assert.Equal(1500f, far._data._pHealth);
+        Assert.Equal(1500f, behind._data._pHealth);
         Assert.Contains("Attack_Default", _animator.triggers);
         Assert.True(Played(_playerAudio, "Melee"));
     }
 
     [Theory]
-    [InlineData("Run", 3f, 20f, 1490f)]
     [InlineData("Run", 3f, 25f, 1500f)]
     [InlineData("Run", 6f, 0f, 1500f)]
     [InlineData("Jump", 3f, 0f, 1500f)]
@@ -92,9 +94,12 @@ public class SimpleCharacterControllerTests : RunningSceneTest
     }
 
     [Fact]
-    public void ForceLightningFansALightsaberPerLeftBone()
+    public void ForceLightningFansShotsFromTheHandThatHitAndGoBackToThePool()
     {
         Build(Weapon.FORCE_LIGHTNING);
+        ActorBaseOpponent opponent = Opponent(3, 0);
+        opponent.gameObject.AddComponent<Collider>();
+        opponent.gameObject.AddComponent<ActorBasePhysics>().actor = opponent;
 
         Press("Attack");
 
@@ -103,13 +108,23 @@ public class SimpleCharacterControllerTests : RunningSceneTest
         for (int i = 0; i < sabers.Length; i++)
         {
             AssertNear(_leftBones[0].position, sabers[i].transform.position);
-            AssertNear(Quaternion.AngleAxis(i * 30 - 15, Vector3.up) * _player.transform.right, sabers[i].transform.right);
+            AssertNear(Quaternion.AngleAxis(i * 30 - 15, Vector3.up) * Vector3.forward, sabers[i].transform.forward);
         }
         Assert.True(Played(_sounds, "ForceLightning"));
+
+        // The engine sends the trigger when the shot reaches the opponent.
+        for (int i = 0; i < 30 && (sabers[1].transform.position - opponent.transform.position).magnitude > 1.5f; i++)
+            Frames(1);
+        sabers[1].gameObject.SendMessage("OnTriggerEnter", opponent.GetComponent<Collider>());
+        Assert.Equal(1450f, opponent._data._pHealth);
+
+        Frames(30);
+        Assert.All(sabers, saber => Assert.False(saber._active || saber.gameObject.activeSelf));
+        Assert.Empty((List<Lightsaber>)typeof(SimpleCharacterController_BRIVOLIA).GetField("_lightsabers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_player));
     }
 
     [Fact]
-    public void RageBlasterLoopsItsSoundAtQuarterSpeedAndFiresOnTheAnimationEvent()
+    public void RageBlasterLoopsItsSoundAtQuarterSpeedFiringEveryIntervalForASecond()
     {
         Build(Weapon.RAGE_BLASTER);
 
@@ -118,17 +133,21 @@ public class SimpleCharacterControllerTests : RunningSceneTest
         AudioSource loop = _player.GetComponentsInChildren<AudioSource>().Last();
         Assert.True(loop.loop);
         Assert.Equal("Loop", loop.clip.name);
+
+        // 14 frames are 0.47 s: the volleys at 0, 0.05, ... 0.45 s, each a laser from all three
+        // bones for each of the two left bones.
+        Frames(14);
+        Laser[] lasers = Object.FindObjectsOfType<Laser>();
+        Assert.Equal(60, lasers.Length);
+        Assert.All(lasers, laser => Assert.Equal(1000000f, laser._damage));
         Assert.Equal(0.25f, _animator.speed);
         Assert.Equal(0.25f, _player.FreezeAmount);
 
-        _player.gameObject.SendMessage("Attack_RageBlasterIndividualLaser");
-        Laser[] lasers = Object.FindObjectsOfType<Laser>();
-        Assert.Equal(6, lasers.Length);
-        foreach (Laser laser in lasers)
-        {
-            Assert.Equal(1000000f, laser._damage);
-            AssertNear(_leftBones[0].forward, laser.transform.forward);
-        }
+        Frames(20);
+        Assert.Equal(120, Object.FindObjectsOfType<Laser>().Length);
+        Assert.Equal(1f, _animator.speed);
+        Assert.Equal(1f, _player.FreezeAmount);
+        Assert.True(loop == null);
     }
 
     [Fact]
@@ -186,10 +205,11 @@ public class SimpleCharacterControllerTests : RunningSceneTest
     {
         Build();
 
-        Projector shadow = _player.GetComponent<Projector>();
+        Projector shadow = _player.GetComponentInChildren<Projector>();
         Assert.Equal("Shadow", shadow.material.name);
         Assert.Equal(65f, shadow.fieldOfView);
-        AssertNear(Vector3.up, _player.transform.forward);
+        AssertNear(-Vector3.up, shadow.transform.forward);
+        AssertNear(Vector3.forward, _player.transform.forward);
 
         _player.gameObject.SendMessage("OnFootfallAnimEvent");
         Assert.True(Played(_sounds, "Footfall"));

@@ -70,6 +70,7 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
     float _maxFireDistSquared;
     float _maxMeleeDistSquared;
     float _rageBlasterAttackStartTime;
+    int _rageBlasterNumVolleys;
     AudioSource _rageLoop;
 
     protected override void Awake()
@@ -121,6 +122,29 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
         base.Update();
 
         _attackTimeout -= Time.deltaTime;
+
+        if (_rageLoop != null)
+        {
+            float rageBlasterTime = Time.time - _rageBlasterAttackStartTime;
+
+            if (rageBlasterTime < RAGE_BLASTER_ATTACK_TIME)
+            {
+                // One volley for every interval begun since the attack started.
+                while (_rageBlasterNumVolleys * RAGE_BLASTER_ATTACK_INTERVAL <= rageBlasterTime)
+                {
+                    Attack_RageBlasterIndividualLaser();
+                    _rageBlasterNumVolleys++;
+                }
+            }
+            else
+            {
+                _animator.speed = 1;
+                FreezeAmount = 1;
+                // Destroying the looping source stops its sound and removes it.
+                Destroy(_rageLoop);
+                _rageLoop = null;
+            }
+        }
     }
 
     private void UpdateAi()
@@ -224,7 +248,8 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
 
     public void AddBlobShadow()
     {
-        _shadow = gameObject.AddComponent<Projector>();
+        _shadow = new GameObject("BlobShadow").AddComponent<Projector>();
+        _shadow.transform.SetParent(transform, false);
         _shadow.nearClipPlane = 1;
         _shadow.farClipPlane = 100;
         _shadow.material = (Material)Resources.Load(((SimpleCharacterControllerData)_data)._shadowDataRef);
@@ -237,9 +262,9 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
         _shadow.orthographic = false;
         _shadow.orthographicSize = 2;
         _shadow.fieldOfView = 65;
-        // The Projector shares this GameObject, so this rotates the character's own transform by
-        // −90° about x.
-        _shadow.transform.Rotate(new Vector3(-90, 0, 0));
+        // The Projector sits on a child of its own, so only that child turns +90° about x to
+        // project down onto the ground.
+        _shadow.transform.Rotate(new Vector3(90, 0, 0));
     }
 
     public override void OnDeath(bool quiet = false)
@@ -389,6 +414,7 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
         {
             // One Lightsaber is popped per left weapon bone.
             Lightsaber lightsaber = ((Lightsaber)ObjectPool.PopPool(typeof(Lightsaber), weaponBone, false, false, true));
+            lightsaber._firer = (ActorBaseProject)_actor;
             _lightsabers.Add(lightsaber);
 
             numLasers++;
@@ -438,6 +464,7 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
         _animator.speed = 0.25f;
         FreezeAmount = 0.25f;
         _rageBlasterAttackStartTime = Time.time;
+        _rageBlasterNumVolleys = 0;
     }
 
     private void Attack_RageBlasterIndividualLaser()
