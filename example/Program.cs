@@ -1,6 +1,7 @@
 // The host's part and no more: builds one scene in code from the game's components, then runs
-// stand-in frames through the opening and a running level. Trigger, input and animation events
-// are sent by name, as the engine sends them; each line tells what the game's own code did.
+// stand-in frames through the opening and a running level. Trigger and animation events, and the
+// press on the Attack control (OnMouseDown), are sent by name, as the engine sends them; each line
+// tells what the game's own code did.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -61,8 +62,8 @@ game._laserPrefab = laserPrefab;
 game._lightsaberPrefab = Child("Lightsaber", prefabs);
 game._lightsaberPrefab.AddComponent<Lightsaber>();
 
-// The player, two opponents, the follower and the input.
-GameObject playerObject = Inactive("Player");
+// The player, two opponents, the follower and the Attack control.
+GameObject playerObject = Root("Player");
 Animator animator = playerObject.AddComponent<Animator>();
 animator.SetCurrentClip(0, new AnimationClip { name = "Run" });
 playerObject.AddComponent<ActorAudio>();
@@ -94,14 +95,15 @@ ActorBaseOpponent opponentA = Opponent("OpponentA");
 ActorBaseOpponent opponentB = Opponent("OpponentB");
 Root("Follower").AddComponent<PathCharacterFollower>()._gravity = Vector3.up;
 GameObject inputObject = Root("Input");
-SimpleInput input = Child("Buttons", inputObject.transform).AddComponent<SimpleInput>();
+SimpleInput input = Child("Attack", inputObject.transform).AddComponent<SimpleInput>();
+input._controlName = "Attack";
+input._character = player;
 inputObject.AddComponent<SimpleInputController>()._input = new[] { input };
 
 foreach (GameObject root in scene)
 {
     root.SetActive(true);
 }
-player._OnActivate();
 GeneratedPath path = (GeneratedPath)Field(game, "_path");
 RunningGameData data = running.GetComponent<RunningGameData>();
 
@@ -225,7 +227,8 @@ void Frames(int count)
 
 void Attack()
 {
-    player.gameObject.SendMessage("HandleInput", new SimpleCharacterController.SimpleInputControl { name = "Attack", dir = 1 });
+    // The engine sends the press when the Attack control is tapped.
+    input.gameObject.SendMessage("OnMouseDown");
 }
 
 object Field(object owner, string name)

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -75,23 +76,33 @@ public class RunningGameControllerTests : RunningSceneTest
     }
 
     [Fact]
-    public void PauseStopsMovementAnimationAndHeldButtonsUntilUnpaused()
+    public void ThePlayerRunsOnItsOwnAndPauseStopsMovementAnimationAndPressesUntilUnpaused()
     {
         Build();
         Vector3 start = _player.transform.position;
+        FieldInfo progress = typeof(RunningGameController).GetField("_currPlayerPathProgress", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.True((float)progress.GetValue(_controller) > 0);
 
         _controller._pPaused = true;
         Frames(1);
+        float pausedProgress = (float)progress.GetValue(_controller);
+        Frames(1);
         _player.Move(Vector3.right);
+        Press("Attack");
         AssertNear(start, _player.transform.position);
+        Assert.Equal(pausedProgress, (float)progress.GetValue(_controller));
         Assert.False(_animator.enabled);
+        Assert.Empty(_animator.triggers);
         Assert.All(_inputs, input => Assert.True(input._releaseButtonsWhenNotControlling));
 
         _controller._pPaused = false;
         Frames(1);
         _player.Move(Vector3.right);
+        Press("Attack");
         Assert.True(_player.transform.position.x > start.x);
+        Assert.True((float)progress.GetValue(_controller) > pausedProgress);
         Assert.True(_animator.enabled);
+        Assert.Contains("Attack_Default", _animator.triggers);
         Assert.All(_inputs, input => Assert.False(input._releaseButtonsWhenNotControlling));
     }
 }

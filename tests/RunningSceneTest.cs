@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// A running level: the level holding the controller, the starting block, straight and corner
-/// prefabs, a door, the laser and lightsaber prefabs, input, camera, sounds and the spawned player.
+/// prefabs, a door, the laser and lightsaber prefabs, the Attack, Left and Right controls, camera,
+/// sounds and the spawned player.
 /// </summary>
 public abstract class RunningSceneTest : EngineTest
 {
@@ -67,7 +68,7 @@ public abstract class RunningSceneTest : EngineTest
         levelObject.SetActive(true);
 
         new GameObject("Follower").AddComponent<PathCharacterFollower>()._gravity = Vector3.up;
-        _inputs = new[] { new GameObject("Input").AddComponent<SimpleInput>(), new GameObject("Input").AddComponent<SimpleInput>() };
+        _inputs = new[] { Control("Attack"), Control("Left"), Control("Right") };
         _inputs[0].gameObject.AddComponent<SimpleInputController>()._input = _inputs;
         GameObject cameraObject = new GameObject("Camera");
         cameraObject.tag = "MainCamera";
@@ -109,10 +110,11 @@ public abstract class RunningSceneTest : EngineTest
         _player._weaponTransformsRight = new[] { Child("R", playerObject.transform, new Vector3(1, 1, 0)) };
         _player._weaponTransforms = new[] { Child("Weapon", playerObject.transform, Vector3.zero) };
         _weaponParticles = Child("Muzzle", _player._weaponTransforms[0], Vector3.zero).gameObject.AddComponent<ParticleSystem>();
+        foreach (SimpleInput input in _inputs)
+            input._character = _player;
         playerObject.SetActive(true);
 
         Frames(1);
-        _player._OnActivate();
     }
 
     protected ActorBaseOpponent Opponent(float distance, float angle)
@@ -129,7 +131,7 @@ public abstract class RunningSceneTest : EngineTest
 
     protected void Press(string control)
     {
-        _player.gameObject.SendMessage("HandleInput", new SimpleCharacterController.SimpleInputControl { name = control, dir = 1 });
+        _inputs.First(input => input._controlName == control).gameObject.SendMessage("OnMouseDown");
     }
 
     protected static bool Played(AudioSource source, string clip)
@@ -142,6 +144,13 @@ public abstract class RunningSceneTest : EngineTest
         block._positionAtStart = new Vector3(0, 0, 10);
         block._positionAtEnd = new Vector3(0, 0, 10 + length);
         return block;
+    }
+
+    static SimpleInput Control(string name)
+    {
+        SimpleInput input = new GameObject(name).AddComponent<SimpleInput>();
+        input._controlName = name;
+        return input;
     }
 
     static Transform Child(string name, Transform parent, Vector3 localPosition)

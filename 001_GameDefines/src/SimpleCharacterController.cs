@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A character that runs the path in one of three lanes. Input arrives through HandleInput.
+/// A character that runs the path in one of three lanes. Input arrives through HandleInput,
+/// sent by its SimpleInput controls.
 /// </summary>
 public class SimpleCharacterController : ActorBaseProject
 {
@@ -62,6 +63,7 @@ public class SimpleCharacterController : ActorBaseProject
 
         if (_shouldFunctionAsPlayer == true)
         {
+            _OnActivate();
             GameController.Instance.InitialiseCharacter(this as SimpleCharacterController_BRIVOLIA);
         }
     }
