@@ -4,12 +4,13 @@ using Xunit;
 public class SaveAndDlcTests : EngineTest
 {
     [Fact]
-    public void AHigherLevelScoreBecomesTheBestAndKeepsTheOldBestAsPrevious()
+    public void TheOverallBestOnlyRisesAndKeepsTheOldBestAsPrevious()
     {
         PlayerData.SetBestNumHolocronsCollected("L1", 5);
         PlayerData.SetBestNumHolocronsCollected("L2", 8);
+        PlayerData.SetBestNumHolocronsCollected("L3", 3);
 
-        Assert.Equal(8, PlayerPrefs.GetInt(PlayerDataKeys.LEVEL_SCORE_HOLOCRONS_COLLECTED + "L2"));
+        Assert.Equal(3, PlayerPrefs.GetInt(PlayerDataKeys.LEVEL_SCORE_HOLOCRONS_COLLECTED + "L3"));
         Assert.Equal(8, PlayerPrefs.GetInt(PlayerDataKeys.BEST_HOLOCRONS_COLLECTED));
         Assert.Equal(5, PlayerPrefs.GetInt(PlayerDataKeys.PREV_BEST_HOLOCRONS_COLLECTED));
     }

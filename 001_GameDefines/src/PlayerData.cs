@@ -3,8 +3,8 @@ using UnityEngine;
 public static partial class PlayerData
 {
     /// <summary>
-    /// Always overwrites the overall best. The old stored value is copied to the previous-best key
-    /// first, but only when the new score is higher.
+    /// The overall best only rises: a higher score replaces it, after the old stored value is copied
+    /// to the previous-best key; a score at or below it changes neither.
     /// </summary>
     public static void SetBestNumHolocronsCollected(int numHolocrons)
     {
@@ -13,12 +13,12 @@ public static partial class PlayerData
             SetPreviousBestNumHolocronsCollected(PlayerPrefs.GetInt(PlayerDataKeys.BEST_HOLOCRONS_COLLECTED));
         }
 
-        PlayerPrefs.SetInt(PlayerDataKeys.BEST_HOLOCRONS_COLLECTED, numHolocrons);
+        PlayerPrefs.SetInt(PlayerDataKeys.BEST_HOLOCRONS_COLLECTED, System.Math.Max(numHolocrons, GetBestTotalNumHolocronsCollected()));
     }
 
     /// <summary>
     /// Per-level key is the fixed prefix plus levelCode. Writes happen only on a strictly higher
-    /// score, and that score also becomes the overall best.
+    /// score, and that score is also offered to the overall best.
     /// </summary>
     public static void SetBestNumHolocronsCollected(string levelCode, int numHolocrons)
     {
