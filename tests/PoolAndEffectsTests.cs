@@ -54,7 +54,7 @@ public class PoolAndEffectsTests : EngineTest
         renderer.enabled = false;
 
         Frames(1);
-        AssertNear(new Vector3(0f, 17.5f, 0f), effect.transform.position);
+        AssertNear(new Vector3(0f, 9f, 0f), effect.transform.position);
         AssertNear(new Vector3(1f, 1f, 2f), effect.transform.localScale);
         Assert.Equal(540f, effect.sabreMaterial.GetFloat("_LineLength"), 3);
         Assert.True(renderer.enabled);

@@ -48,8 +48,8 @@ public partial class LaserEffect : MonoBehaviour
         }
 
         Vector3 lineVec = end.position - start.position;
-        // Sits half a unit back from end along the line.
-        gameObject.transform.position = end.position - Vector3.Normalize(lineVec) * 0.5f;
+        // Sits at the midpoint of start and end.
+        gameObject.transform.position = end.position - lineVec * 0.5f;
 
         // Re-aims only when the camera's forward differs from ours, using an exact float
         // comparison.
