@@ -3,15 +3,16 @@ using Xunit;
 
 public class PoolAndEffectsTests : EngineTest
 {
-    [Fact]
-    public void FiredParticleEffectGoesBackToItsPoolAfterFiveSeconds()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void FiredParticleEffectGoesBackToItsPoolAfterFiveSeconds(bool active)
     {
         GameObject prefab = Prefab<PoolableObject>("Explosion").gameObject;
         prefab.AddComponent<ParticlePooled>();
         ObjectPool.CreatePool<PoolableObject>(prefab, 1);
 
-        // Fired while inactive, its own OnEnable would end the effect at once, so the pool activates it first.
-        PoolableObject effect = ObjectPool.PopPool(typeof(PoolableObject), new GameObject("At").transform, false, false, true);
+        PoolableObject effect = ObjectPool.PopPool(typeof(PoolableObject), new GameObject("At").transform, false, false, active);
         effect.GetComponent<ParticlePooled>().FireEffects();
         Frames(1, 4.9f);
         Assert.True(effect.gameObject.activeSelf);

@@ -71,10 +71,11 @@ public class ParticlePooled : MonoBehaviour
     public void FireEffects()
     {
         _startTime = Time.time;
-        _playing = true;
 
         //This currently plays (part of) the ATAT Explosion
         gameObject.SetActive(true);
+        // Marked playing only after activation, so OnEnable does not end a fresh run.
+        _playing = true;
 
         // Looked up lazily. Without a PoolableObject, OnFireComplete does nothing and the object
         // stays active.
