@@ -58,42 +58,44 @@ public class EffectsTests : EngineTest
     }
 
     [Fact]
-    public void ExplosionShowsOnExplodeAndHidesAfterItsFrames()
+    public void ExplosionShowsOnEveryExplodeAndHidesAfterItsFrames()
     {
         Explosion explosion = new GameObject("explosion").AddComponent<Explosion>();
         explosion.numFramesToUse = 3;
-        Assert.False(explosion.gameObject.activeSelf);
-
-        explosion.Explode();
-        Assert.True(explosion.gameObject.activeSelf);
-        Frames(3);
-        Assert.True(explosion.gameObject.activeSelf);
-        Frames(1);
+        for (int run = 0; run < 2; run++)
+        {
+            Assert.False(explosion.gameObject.activeSelf);
+            explosion.Explode();
+            Assert.True(explosion.gameObject.activeSelf);
+            Frames(3);
+            Assert.True(explosion.gameObject.activeSelf);
+            Frames(1);
+        }
         Assert.False(explosion.gameObject.activeSelf);
     }
 
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
-    public void ExplosionUnManagedHidesOnlyAfterSoundAndVisualsCompleteInEitherOrder(bool soundFirst)
+    public void ExplosionUnManagedHidesOnlyAfterSoundAndVisualsCompleteInEitherOrderOnEveryExplode(bool soundFirst)
     {
         ExplosionUnManaged explosion = new GameObject("explosion").AddComponent<ExplosionUnManaged>();
         explosion.numFramesToUse = 2;
-        Assert.False(explosion.gameObject.activeSelf);
-
-        explosion.Explode();
-        if (soundFirst)
-            explosion.gameObject.SendMessage("OnSoundComplete");
-        Frames(2);
-        Assert.True(explosion.gameObject.activeSelf);
-
-        Frames(1);
-        Assert.Equal(soundFirst == false, explosion.gameObject.activeSelf);
-        if (soundFirst == false)
+        for (int run = 0; run < 2; run++)
         {
-            explosion.gameObject.SendMessage("OnSoundComplete");
             Assert.False(explosion.gameObject.activeSelf);
+            explosion.Explode();
+            if (soundFirst)
+                explosion.gameObject.SendMessage("OnSoundComplete");
+            Frames(2);
+            Assert.True(explosion.gameObject.activeSelf);
+
+            Frames(1);
+            Assert.Equal(soundFirst == false, explosion.gameObject.activeSelf);
+            if (soundFirst == false)
+                explosion.gameObject.SendMessage("OnSoundComplete");
         }
+        Assert.False(explosion.gameObject.activeSelf);
     }
 
     [Theory]

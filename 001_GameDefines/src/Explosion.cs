@@ -74,8 +74,10 @@ public class Explosion : MonoBehaviour
 
     void OnEnable()
     {
-        // Every enable lets the first frame advance at once without waiting for the interval.
+        // Every enable starts the frames afresh and lets the first advance at once without waiting
+        // for the interval.
         _firstTime = true;
+        _currentFrame = 0;
     }
 
     public void Explode()

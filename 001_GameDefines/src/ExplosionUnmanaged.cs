@@ -72,6 +72,9 @@ public class ExplosionUnManaged : MonoBehaviour
 
     void OnEnable()
     {
+        _currentFrame = 0;
+        _completeSound = false;
+        _completeEffects = false;
     }
 
     public void Explode()
