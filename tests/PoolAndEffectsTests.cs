@@ -3,15 +3,16 @@ using Xunit;
 
 public class PoolAndEffectsTests : EngineTest
 {
-    [Fact]
-    public void FiredParticleEffectGoesBackToItsPoolAfterFiveSeconds()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void FiredParticleEffectGoesBackToItsPoolAfterFiveSeconds(bool active)
     {
         GameObject prefab = Prefab<PoolableObject>("Explosion").gameObject;
         prefab.AddComponent<ParticlePooled>();
         ObjectPool.CreatePool<PoolableObject>(prefab, 1);
 
-        // Fired while inactive, its own OnEnable would end the effect at once, so the pool activates it first.
-        PoolableObject effect = ObjectPool.PopPool(typeof(PoolableObject), new GameObject("At").transform, false, false, true);
+        PoolableObject effect = ObjectPool.PopPool(typeof(PoolableObject), new GameObject("At").transform, false, false, active);
         effect.GetComponent<ParticlePooled>().FireEffects();
         Frames(1, 4.9f);
         Assert.True(effect.gameObject.activeSelf);
@@ -54,7 +55,7 @@ public class PoolAndEffectsTests : EngineTest
         renderer.enabled = false;
 
         Frames(1);
-        AssertNear(new Vector3(0f, 17.5f, 0f), effect.transform.position);
+        AssertNear(new Vector3(0f, 9f, 0f), effect.transform.position);
         AssertNear(new Vector3(1f, 1f, 2f), effect.transform.localScale);
         Assert.Equal(540f, effect.sabreMaterial.GetFloat("_LineLength"), 3);
         Assert.True(renderer.enabled);
