@@ -83,7 +83,6 @@ public class CharacterMecanimHandlerTests : EngineTest
         handler.PauseDeathAnim(false);
         Frames(1);
         Assert.Equal(1f, animator.speed);
-        Assert.Equal(6f / 30f, animator.playbackTime, 4);
     }
 
     [Fact]

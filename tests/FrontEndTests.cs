@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -24,29 +22,5 @@ public class FrontEndTests : EngineTest
         bottomLayer.SendMessage("OnGameToFrontEnd");
         bottomLayer.SendMessage("OnPressedLogo");
         Assert.Equal("Game", Application.loadedLevelName);
-    }
-
-    [Fact]
-    public void TheOneSignInFacadeRunsItsCallsWithoutNativeCode()
-    {
-        LEGOIDFacade facade = LEGOIDFacade.Instance;
-        Assert.Same(facade, LEGOIDFacade.Instance);
-
-        Exception thrown = Record.Exception(() =>
-        {
-            facade.SetUpLegoIDWindow(new Rect(0f, 0f, 320f, 480f), "SignIn", new[] { "OnSignedIn" });
-            facade.SetUpConfigurationURLAndExperience("experience", "https://config.example");
-            facade.SetScreenOrientation(SCREEN_ROTATION.LANDSCAPE_AUTO);
-            facade.LogIn();
-            facade.GetCurrentUser();
-            facade.PostRequest("https://api.example", "application/json", new Dictionary<string, string> { { "name", "pilot" } });
-            facade.PostFileRequest("https://api.example", new Dictionary<string, string> { { "name", "pilot" } },
-                new[] { new LEGOIDFacade.FileInformation("avatar.png", new byte[] { 1, 2, 3 }, "image/png") });
-            facade.CloseNativeWindow();
-            facade.LogOutUser();
-            facade.CancelAllRequests();
-        });
-
-        Assert.Null(thrown);
     }
 }

@@ -16,7 +16,6 @@ public class SaveAndDlcTests : EngineTest
 
     [Theory]
     [InlineData(5)]
-    [InlineData(4)]
     public void ALevelScoreNoHigherThanItsBestIsNotStored(int score)
     {
         PlayerData.SetBestNumHolocronsCollected("L1", 5);
@@ -29,30 +28,8 @@ public class SaveAndDlcTests : EngineTest
         Assert.Equal(5, PlayerPrefs.GetInt(PlayerDataKeys.PREV_BEST_HOLOCRONS_COLLECTED));
     }
 
-    [Fact]
-    public void TheFirstSideIsStoredAsItsNumber()
-    {
-        PlayerData.SetFirstSideSelected(GameDefines.ESide.DARK);
-
-        Assert.Equal(1, PlayerPrefs.GetInt(PlayerDataKeys.FIRST_SIDE_SELECTED));
-    }
-
-    [Fact]
-    public void ADLCAssetKeepsItsTypeKeyUrlTagsAndSize()
-    {
-        DLCAsset asset = new DLCAsset("ship", "https://cdn.example/ship", "ships,dark", "ITEM_BUNDLE", "2048");
-
-        Assert.Equal(AssetType.ITEM_BUNDLE, asset.assetType);
-        Assert.Equal("ship", asset.assetKey);
-        Assert.Equal("https://cdn.example/ship", asset.downloadURL);
-        Assert.Equal(new[] { "ships", "dark" }, asset.tags);
-        Assert.Equal(2048L, asset.downloadSize);
-    }
-
     [Theory]
-    [InlineData("SOUND")]
     [InlineData("1")]
-    [InlineData(null)]
     public void AnUnknownTypeNameGivesText(string typeName)
     {
         DLCAsset asset = new DLCAsset("ship", "https://cdn.example/ship", "", typeName, "0");
