@@ -31,7 +31,9 @@ public static class ObjectPool
 
         if (pool == null)
         {
-            pool = new Pool { _prefab = prefab, _type = typeof(T) };
+            pool = new Pool();
+            pool._prefab = prefab;
+            pool._type = typeof(T);
             _pools.Add(pool);
         }
 
@@ -46,15 +48,7 @@ public static class ObjectPool
     /// </summary>
     public static T Instantiate<T>(GameObject prefab) where T : PoolableObject
     {
-        Pool pool = FindPool(prefab);
-
-        if (pool == null)
-        {
-            CreatePool<T>(prefab, 0);
-            pool = FindPool(prefab);
-        }
-
-        return (T)TakeFree(pool);
+        return (T)TakeFree(FindPool(prefab));
     }
 
     /// <summary>
@@ -63,14 +57,33 @@ public static class ObjectPool
     /// </summary>
     public static PoolableObject PopPool(Type type, Transform at, bool parentToAt, bool worldPositionStays, bool activate)
     {
-        _pools.RemoveAll(candidate => candidate._prefab == null);
-        Pool pool = _pools.Find(candidate => type.IsAssignableFrom(candidate._type) && candidate._free.Exists(obj => obj != null));
-        pool = pool ?? _pools.Find(candidate => type.IsAssignableFrom(candidate._type));
+        Pool pool = null;
 
-        if (pool == null)
+        for (int i = _pools.Count - 1; i >= 0; i--)
         {
-            Debug.LogError("[ObjectPool] No pool of type " + type.Name);
-            return null;
+            if (_pools[i]._prefab == null)
+            {
+                _pools.RemoveAt(i);
+            }
+        }
+
+        foreach (Pool candidate in _pools)
+        {
+            if (type.IsAssignableFrom(candidate._type) == false)
+            {
+                continue;
+            }
+
+            if (pool == null)
+            {
+                pool = candidate;
+            }
+
+            if (HasFree(candidate) == true)
+            {
+                pool = candidate;
+                break;
+            }
         }
 
         PoolableObject popped = TakeFree(pool);
@@ -101,7 +114,7 @@ public static class ObjectPool
         obj.gameObject.SetActive(false);
 
         Pool pool;
-        if (_owners.TryGetValue(obj, out pool) == true && pool._free.Contains(obj) == false)
+        if (_owners.TryGetValue(obj, out pool) == true)
         {
             pool._free.Add(obj);
         }
@@ -116,7 +129,28 @@ public static class ObjectPool
 
     private static Pool FindPool(GameObject prefab)
     {
-        return _pools.Find(candidate => ReferenceEquals(candidate._prefab, prefab));
+        foreach (Pool pool in _pools)
+        {
+            if (pool._prefab == prefab)
+            {
+                return pool;
+            }
+        }
+
+        return null;
+    }
+
+    private static bool HasFree(Pool pool)
+    {
+        foreach (PoolableObject obj in pool._free)
+        {
+            if (obj != null)
+            {
+                return true;
+            }
+        }
+
+        return false;
     }
 
     private static PoolableObject CreateCopy(Pool pool)
@@ -131,7 +165,13 @@ public static class ObjectPool
 
     private static PoolableObject TakeFree(Pool pool)
     {
-        pool._free.RemoveAll(obj => obj == null);
+        for (int i = pool._free.Count - 1; i >= 0; i--)
+        {
+            if (pool._free[i] == null)
+            {
+                pool._free.RemoveAt(i);
+            }
+        }
 
         if (pool._free.Count == 0)
         {
