@@ -23,7 +23,9 @@ public class ProjectileTests : EngineTest
         laser._life = 100f;
         laser._damage = 6f;
 
-        new GameObject("Game").AddComponent<GameController>()._laserPrefab = laser.gameObject;
+        GameController game = new GameObject("Game").AddComponent<GameController>();
+        game._laserPrefab = laser.gameObject;
+        game._lightsaberPrefab = Prefab<Lightsaber>("Lightsaber").gameObject;
 
         _firer = Actor<ActorBaseProject>(10f, out _firerBody);
         _firer._controller = _firer.gameObject.AddComponent<ControllerActor>();

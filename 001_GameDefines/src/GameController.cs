@@ -47,15 +47,8 @@ public class GameController : MonoBehaviour
 
     protected virtual void PoolObjects()
     {
-        if (_laserPrefab != null)
-        {
-            ObjectPool.CreatePool<Laser>(_laserPrefab, NUM_PROJECTILES_TO_POOL);
-        }
-
-        if (_lightsaberPrefab != null)
-        {
-            ObjectPool.CreatePool<Lightsaber>(_lightsaberPrefab, NUM_PROJECTILES_TO_POOL);
-        }
+        ObjectPool.CreatePool<Laser>(_laserPrefab, NUM_PROJECTILES_TO_POOL);
+        ObjectPool.CreatePool<Lightsaber>(_lightsaberPrefab, NUM_PROJECTILES_TO_POOL);
     }
 
     protected virtual void CreatePlayer()
