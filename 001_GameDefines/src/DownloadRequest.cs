@@ -17,7 +17,7 @@ public class DownloadRequest
     {
         this.assetKey = assetKey;
         this.downloadURL = downloadURL;
-        tags = (tagList ?? "").Split(new char[] { TAG_DELIMITER }, System.StringSplitOptions.RemoveEmptyEntries);
+        tags = tagList.Split(new char[] { TAG_DELIMITER }, System.StringSplitOptions.RemoveEmptyEntries);
         long.TryParse(downloadSizeString, out downloadSize);
     }
 }

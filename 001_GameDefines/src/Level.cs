@@ -46,7 +46,7 @@ public class Level : MonoBehaviour
 
         foreach (ActorBase actor in faction)
         {
-            if (actor == null || (actor._pDead == true && includeDead == false))
+            if (actor._pDead == true && includeDead == false)
             {
                 continue;
             }

@@ -7,7 +7,7 @@ public static class StringExtensions
     /// </summary>
     public static T AsEnumValue<T>(this string value, T fallback) where T : struct
     {
-        if (value != null && Enum.IsDefined(typeof(T), value))
+        if (Enum.IsDefined(typeof(T), value))
         {
             return (T)Enum.Parse(typeof(T), value);
         }
