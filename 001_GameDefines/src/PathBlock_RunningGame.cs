@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class PathBlock_RunningGame : PathBlock
 {
-    [System.NonSerialized]
     public int _numCollateral;
-    [System.NonSerialized]
     public bool _rageMode;
 }
