@@ -34,12 +34,19 @@ public class DestinationController : MonoBehaviour
         {
             if (behaviour is ILocationHandler)
             {
-                handlers.Add((ILocationHandler)behaviour);
+                // Inserted after every handler of the same or higher priority, so handlers of
+                // equal priority keep their scene order.
+                ILocationHandler handler = (ILocationHandler)behaviour;
+                int index = 0;
+                while (index < handlers.Count && handlers[index].locationChangePriority >= handler.locationChangePriority)
+                {
+                    index++;
+                }
+
+                handlers.Insert(index, handler);
             }
         }
 
-        // Stable, so handlers of equal priority keep their scene order.
-        handlers.Sort((a, b) => b.locationChangePriority.CompareTo(a.locationChangePriority));
         string current = location;
 
         foreach (ILocationHandler handler in handlers)
