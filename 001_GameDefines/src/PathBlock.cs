@@ -26,7 +26,7 @@ public class PathBlock : PoolableObject
     protected virtual void OnActivated()
     {
         Vector3 scale = transform.localScale;
-        scale.x = (_leftRightFlip == true ? -1.0f : 1.0f) * System.Math.Abs(scale.x);
+        scale.x = (_leftRightFlip == true ? -1.0f : 1.0f) * Mathf.Abs(scale.x);
         transform.localScale = scale;
     }
 

@@ -313,6 +313,11 @@ namespace UnityEngine
             return (float)Math.Acos(f);
         }
 
+        public static float Abs(float f)
+        {
+            return Math.Abs(f);
+        }
+
         public static float Max(float a, float b)
         {
             return a > b ? a : b;
