@@ -1,6 +1,6 @@
 public class GUIAnchor
 {
-    public enum LockAspect
-    {
-    }
+	public enum LockAspect
+	{
+	}
 }

@@ -1,6 +1,6 @@
 public class GUIEd_Styles
 {
-    public interface IOutlineList
-    {
-    }
+	public interface IOutlineList
+	{
+	}
 }
