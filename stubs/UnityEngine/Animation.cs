@@ -18,7 +18,6 @@ namespace UnityEngine
 
         readonly List<string> _layers = new List<string> { "Base Layer" };
         readonly Dictionary<int, float> _layerWeights = new Dictionary<int, float>();
-        readonly Dictionary<string, int> _integers = new Dictionary<string, int>();
         readonly Dictionary<string, bool> _bools = new Dictionary<string, bool>();
         readonly Dictionary<string, float> _floats = new Dictionary<string, float>();
         readonly Dictionary<int, AnimationClip> _currentClips = new Dictionary<int, AnimationClip>();
@@ -69,12 +68,6 @@ namespace UnityEngine
 
         public void SetInteger(string name, int value)
         {
-            _integers[name] = value;
-        }
-
-        public int GetInteger(string name)
-        {
-            return _integers.TryGetValue(name, out int value) ? value : 0;
         }
 
         public void SetBool(string name, bool value)
