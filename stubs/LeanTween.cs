@@ -1,39 +1,38 @@
-// Stand-in for LeanTween, the tweening library, which no package registry serves: value tweens only,
-// run each frame by a hidden object of the scene as the library itself runs them.
+// Stand-in for the LeanTween tweening library, with only what the game's code calls: a tween of one
+// value over time, advanced each frame by an object in the scene.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 public enum LeanTweenType
 {
-    linear,
     easeInQuad
 }
 
-public class LTDescr
+public class ValueTween
 {
     internal GameObject _gameObject;
     internal float _from;
     internal float _to;
     internal float _time;
     internal float _passed;
-    internal LeanTweenType _ease;
+    internal bool _easeInQuad;
     internal Action<float> _onUpdate;
     internal Action _onComplete;
 
-    public LTDescr setOnUpdate(Action<float> onUpdate)
+    public ValueTween setOnUpdate(Action<float> onUpdate)
     {
         _onUpdate = onUpdate;
         return this;
     }
 
-    public LTDescr setEase(LeanTweenType ease)
+    public ValueTween setEase(LeanTweenType ease)
     {
-        _ease = ease;
+        _easeInQuad = ease == LeanTweenType.easeInQuad;
         return this;
     }
 
-    public LTDescr setOnComplete(Action onComplete)
+    public ValueTween setOnComplete(Action onComplete)
     {
         _onComplete = onComplete;
         return this;
@@ -42,28 +41,32 @@ public class LTDescr
 
 public class LeanTween : MonoBehaviour
 {
-    static readonly List<LTDescr> _tweens = new List<LTDescr>();
+    static readonly List<ValueTween> _tweens = new List<ValueTween>();
     static LeanTween _runner;
 
     /// <summary>
     /// Tweens from one value to another over time seconds, from the next frame on.
     /// </summary>
-    public static LTDescr value(GameObject gameObject, float from, float to, float time)
+    public static ValueTween value(GameObject gameObject, float from, float to, float time)
     {
         if (_runner == null)
         {
             _tweens.Clear();
-            _runner = new GameObject("~LeanTween").AddComponent<LeanTween>();
+            _runner = new GameObject("Tweens").AddComponent<LeanTween>();
         }
 
-        LTDescr tween = new LTDescr { _gameObject = gameObject, _from = from, _to = to, _time = time };
+        ValueTween tween = new ValueTween();
+        tween._gameObject = gameObject;
+        tween._from = from;
+        tween._to = to;
+        tween._time = time;
         _tweens.Add(tween);
         return tween;
     }
 
     void Update()
     {
-        foreach (LTDescr tween in _tweens.ToArray())
+        foreach (ValueTween tween in _tweens.ToArray())
         {
             if (tween._gameObject == null)
             {
@@ -73,7 +76,7 @@ public class LeanTween : MonoBehaviour
 
             tween._passed += Time.deltaTime;
             float ratio = tween._time > 0f ? Math.Min(tween._passed / tween._time, 1f) : 1f;
-            float eased = tween._ease == LeanTweenType.easeInQuad ? ratio * ratio : ratio;
+            float eased = tween._easeInQuad ? ratio * ratio : ratio;
             if (tween._onUpdate != null)
                 tween._onUpdate(tween._from + (tween._to - tween._from) * eased);
 
