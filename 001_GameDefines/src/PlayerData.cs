@@ -13,7 +13,7 @@ public static partial class PlayerData
             SetPreviousBestNumHolocronsCollected(PlayerPrefs.GetInt(PlayerDataKeys.BEST_HOLOCRONS_COLLECTED));
         }
 
-        PlayerPrefs.SetInt(PlayerDataKeys.BEST_HOLOCRONS_COLLECTED, System.Math.Max(numHolocrons, GetBestTotalNumHolocronsCollected()));
+        PlayerPrefs.SetInt(PlayerDataKeys.BEST_HOLOCRONS_COLLECTED, Mathf.Max(numHolocrons, GetBestTotalNumHolocronsCollected()));
     }
 
     /// <summary>
