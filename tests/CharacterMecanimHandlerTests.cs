@@ -40,6 +40,22 @@ public class CharacterMecanimHandlerTests : EngineTest
     }
 
     [Fact]
+    public void FiringTimeDebuggingWithAClipShorterThanASecondLeavesTheLayerEasing()
+    {
+        CharacterMecanimHandler handler = Handler<CharacterMecanimHandler>(out Animator animator);
+        int firingLayer = animator.GetLayerIndex("FiringLayer");
+        handler.debugFiringTimes = true;
+        handler.firingAnimationShotTimes = new[] { 0.1f, 0.4f };
+        animator.SetCurrentClip(firingLayer, new AnimationClip { length = 0.5f });
+        animator.playbackTime = 0.7f;
+        handler._pFireLayerWeight = 1f;
+
+        Frames(1);
+
+        Assert.Equal(1f / 3f, animator.GetLayerWeight(firingLayer), 4);
+    }
+
+    [Fact]
     public void ResetClearsTheFiringLayerAndLeavesTheSpecialLayerEasing()
     {
         CharacterMecanimHandler handler = Handler<CharacterMecanimHandler>(out Animator animator);

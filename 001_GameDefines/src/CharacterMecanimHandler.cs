@@ -214,8 +214,8 @@ public class CharacterMecanimHandler : MonoBehaviour
                 // through the current loop.
                 float currentTimePercentage = _animator.GetCurrentAnimatorStateInfo(firingLayer).normalizedTime % 1.0f;
                 float shotTimeInSeconds = clip.length * currentTimePercentage;
-                int numFired = (int)shotTimeInSeconds / (int)clip.length;
-                float shotTime = shotTimeInSeconds - ((int)shotTimeInSeconds / (int)clip.length);
+                int numFired = (int)(shotTimeInSeconds / clip.length);
+                float shotTime = shotTimeInSeconds - (numFired * clip.length);
 
                 for(int i = 0;i < firingAnimationShotTimes.Length; i++)
                 {
