@@ -12,11 +12,12 @@ public class LEGOIDScreenRotationTests : EngineTest
     }
 
     [Theory]
-    [InlineData(SCREEN_ROTATION.PORTRAIT_NORMAL, DeviceOrientation.Portrait, DeviceOrientation.LandscapeRight, DeviceOrientation.LandscapeRight)]
-    [InlineData(SCREEN_ROTATION.LANDSCAPE_AUTO, DeviceOrientation.Portrait, DeviceOrientation.LandscapeRight, DeviceOrientation.LandscapeLeft)]
+    [InlineData(SCREEN_ROTATION.PORTRAIT_NORMAL, DeviceOrientation.LandscapeLeft, DeviceOrientation.Portrait, DeviceOrientation.Portrait)]
+    [InlineData(SCREEN_ROTATION.LANDSCAPE_AUTO, DeviceOrientation.Portrait, DeviceOrientation.LandscapeRight, DeviceOrientation.LandscapeRight)]
     [InlineData(SCREEN_ROTATION.LANDSCAPE_AUTO, DeviceOrientation.LandscapeLeft, DeviceOrientation.LandscapeLeft, DeviceOrientation.LandscapeLeft)]
     [InlineData(SCREEN_ROTATION.PORTRAIT_AUTO, DeviceOrientation.LandscapeLeft, DeviceOrientation.Portrait, DeviceOrientation.Portrait)]
     [InlineData(SCREEN_ROTATION.PORTRAIT_AUTO, DeviceOrientation.Portrait, DeviceOrientation.Portrait, DeviceOrientation.Portrait)]
+    [InlineData(SCREEN_ROTATION.PORTRAIT_AUTO, DeviceOrientation.LandscapeRight, DeviceOrientation.PortraitUpsideDown, DeviceOrientation.PortraitUpsideDown)]
     public void DeviceReadingSetsTheAutorotateFlagsThenTheStateSettles(SCREEN_ROTATION state, DeviceOrientation reading, DeviceOrientation onReading, DeviceOrientation settled)
     {
         Input.deviceOrientation = reading == DeviceOrientation.Portrait ? DeviceOrientation.LandscapeLeft : DeviceOrientation.Portrait;

@@ -62,8 +62,8 @@ public class LEGOIDScreenRotation : MonoBehaviour
 			}
 			
             // Reached on any frame with no orientation change to handle, including face-up or
-            // face-down readings.
-            SetOrientation (DeviceOrientation.LandscapeLeft);
+            // face-down readings. It keeps the side the last reading gave, else LandscapeLeft.
+            SetOrientation (currentOrientation == DeviceOrientation.Portrait || currentOrientation == DeviceOrientation.LandscapeRight ? DeviceOrientation.LandscapeRight : DeviceOrientation.LandscapeLeft);
 			done = true;
 			return;
 		}
@@ -91,20 +91,25 @@ public class LEGOIDScreenRotation : MonoBehaviour
 				}
 			}
 			
-			SetOrientation (DeviceOrientation.Portrait);
+			// Keeps the side the last reading gave, else Portrait.
+			SetOrientation (currentOrientation == DeviceOrientation.LandscapeRight || currentOrientation == DeviceOrientation.PortraitUpsideDown ? DeviceOrientation.PortraitUpsideDown : DeviceOrientation.Portrait);
 			done = true;
 			return;
 		}
 		else
 		{
 			// Only the four fixed states reach here, and each is applied in a single frame.
-			if (desiredState == SCREEN_ROTATION.LANDSCAPE_NORMAL || desiredState == SCREEN_ROTATION.PORTRAIT_INVERTED)
+			if (desiredState == SCREEN_ROTATION.LANDSCAPE_NORMAL)
 			{
 				SetOrientation (DeviceOrientation.LandscapeLeft);
 			}
-			else if (desiredState == SCREEN_ROTATION.LANDSCAPE_INVERTED || desiredState == SCREEN_ROTATION.PORTRAIT_NORMAL)
+			else if (desiredState == SCREEN_ROTATION.LANDSCAPE_INVERTED)
 			{
 				SetOrientation (DeviceOrientation.LandscapeRight);
+			}
+			else
+			{
+				SetOrientation (desiredState == SCREEN_ROTATION.PORTRAIT_NORMAL ? DeviceOrientation.Portrait : DeviceOrientation.PortraitUpsideDown);
 			}
 
 			done = true;
