@@ -28,7 +28,7 @@ public class RunningGameControllerTests : RunningSceneTest
         Enter(path._blocks[0]);
         Enter(path._blocks[0]);
         Assert.Equal(4, path._numBlocks);
-        Assert.Equal(30f, path._totalLength);
+        Assert.Equal(35f, path._totalLength);
 
         Press("Left");
         Frames(1);
@@ -41,20 +41,26 @@ public class RunningGameControllerTests : RunningSceneTest
     }
 
     [Fact]
-    public void EnteringACornerAddsADoorAndRestartsTheCornerCount()
+    public void LayingACornerRestartsTheCornerCountAndEnteringOneAddsADoor()
     {
         Build();
+        _controller._minBlocksBetweenCorners = 2;
         GeneratedPath path = _pPath;
         Assert.IsType<PathBlock_GroundedCorner>(path._blocks[2]);
 
+        Enter(path._blocks[0]);
+        Enter(path._blocks[1]);
+        Assert.IsNotType<PathBlock_GroundedCorner>(path._blocks[3]);
+        Assert.IsNotType<PathBlock_GroundedCorner>(path._blocks[4]);
+
         Enter(path._blocks[2]);
 
-        Assert.Equal(3, path._numBlocks);
+        Assert.Equal(5, path._numBlocks);
         Assert.True(_door._active);
         Assert.True(_door.transform.position.z > path._blocks[2].transform.position.z);
 
-        Enter(path._blocks[1]);
-        Assert.IsNotType<PathBlock_GroundedCorner>(path._blocks[3]);
+        Enter(path._blocks[3]);
+        Assert.IsType<PathBlock_GroundedCorner>(path._blocks[5]);
     }
 
     [Fact]

@@ -109,11 +109,10 @@ public class RunningGameController : GameController
 
     private void OnPlayerEnteredNewBlock(PathBlock block)
     {
-        // Entering a corner resets the counter and adds a door instead of a block. Any other block
-        // adds exactly one new block, keeping the look-ahead constant.
+        // Entering a corner adds a door instead of a block. Any other block adds exactly one new
+        // block, keeping the look-ahead constant.
         if(block is PathBlock_GroundedCorner)
         {
-            _blocksSinceLastCorner = 0;
             AddDoorToEndOfPath();
         }
         else
@@ -192,15 +191,16 @@ public class RunningGameController : GameController
 
         GameObject blockPrefab;
 
-        // Example with min 2 and max 5: counts 2–4 pick a straight block, while 1 and 5 or more
-        // pick another corner.
-        if ((_blocksSinceLastCorner < _maxBlocksBetweenCorners) && (_blocksSinceLastCorner >= _minBlocksBetweenCorners))
+        // Example with min 2 and max 5: counts 1–4 pick a straight block and 5 picks a corner,
+        // which restarts the count. A min above the max keeps blocks straight up to the min.
+        if ((_blocksSinceLastCorner < _maxBlocksBetweenCorners) || (_blocksSinceLastCorner < _minBlocksBetweenCorners))
         {
             // The integer Random.Range excludes its max. An empty array would throw on the index.
             blockPrefab = _pathBlocks[Random.Range(0, _pathBlocks.Length)];
         }
         else
         {
+            _blocksSinceLastCorner = 0;
             blockPrefab = _cornerPrefabs[Random.Range(0, _cornerPrefabs.Length)];
         }
 
