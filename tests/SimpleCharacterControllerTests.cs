@@ -70,14 +70,18 @@ public class SimpleCharacterControllerTests : RunningSceneTest
         Assert.Equal(1480f, opponent._data._pHealth);
     }
 
-    [Fact]
-    public void BlasterFiresALaserFromEachBoneTowardsTheTarget()
+    [Theory]
+    [InlineData(30f)]
+    [InlineData(0f)]
+    [InlineData(-30f)]
+    public void BlasterTurnsToTheTargetAndFiresALaserFromEachBoneTowardsIt(float angle)
     {
         Build(Weapon.BLASTER);
-        ActorBaseOpponent target = Opponent(20, 30);
+        ActorBaseOpponent target = Opponent(20, angle);
         _player._pTarget = target.transform;
 
         Press("Attack");
+        AssertNear(Vector3.Normalize(target.transform.position - _player.transform.position), _player.transform.forward);
         Frames(1);
 
         Laser[] lasers = Object.FindObjectsOfType<Laser>();

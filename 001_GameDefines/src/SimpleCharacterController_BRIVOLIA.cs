@@ -346,13 +346,13 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
                 //If we have a target, turn to face him.
                 if (_target != null)
                 {
-                    // acos gives 0 to π, so the turn ignores which side the target is on. Target
-                    // ahead (angle 0) turns −90°, and target at 90° turns 0°.
+                    // acos gives 0 to π, and the cross product's side of our up gives the sign:
+                    // a target to the right turns right, one ahead doesn't turn.
                     Vector3 targetDir = Vector3.Normalize(_target.position - transform.position);
                     Vector3 ourDir = transform.forward;
                     float dot = Vector3.Dot(ourDir, targetDir);
-                    float angle = Mathf.Acos(dot);
-                    float reverseAngle = -((Mathf.PI / 2) - angle);
+                    float angle = Mathf.Acos(Mathf.Clamp(dot, -1f, 1f));
+                    float reverseAngle = Vector3.Dot(Vector3.Cross(ourDir, targetDir), transform.up) < 0 ? -angle : angle;
                     transform.Rotate(0, reverseAngle * Mathf.Rad2Deg, 0);
                 }
 

@@ -306,7 +306,7 @@ namespace UnityEngine
             get { return rotation * Vector3.right; }
         }
 
-        internal Vector3 up
+        public Vector3 up
         {
             get { return rotation * Vector3.up; }
         }
