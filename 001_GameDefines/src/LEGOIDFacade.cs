@@ -407,6 +407,7 @@ public class LEGOIDFacade
 				textureNoAlpha.SetPixels(image.GetPixels());
 				textureNoAlpha.Apply(false);
 				textureData = textureNoAlpha.GetRawTextureData();
+				Object.Destroy(textureNoAlpha);
 			}
 			else
 			{

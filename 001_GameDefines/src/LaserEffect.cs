@@ -51,9 +51,9 @@ public partial class LaserEffect : MonoBehaviour
         // Sits at the midpoint of start and end.
         gameObject.transform.position = end.position - lineVec * 0.5f;
 
-        // Re-aims only when the camera's forward differs from ours, using an exact float
-        // comparison.
-        if (0 != ((Vector3)_Camera.cameraToWorldMatrix.GetColumn(2) - transform.forward).magnitude)
+        // Re-aims only once a camera is found and when its forward differs from ours, using an
+        // exact float comparison.
+        if (_Camera != null && 0 != ((Vector3)_Camera.cameraToWorldMatrix.GetColumn(2) - transform.forward).magnitude)
         {
             gameObject.transform.rotation = Quaternion.LookRotation(_Camera.cameraToWorldMatrix.GetColumn(2));
         }

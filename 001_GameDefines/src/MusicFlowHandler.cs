@@ -88,6 +88,7 @@ public class MusicFlowHandler : MonoBehaviour, ILocationHandler
     public void PlaySpotMusic(string soundConnection, int playListIndex = 0)
     {
         string currentSoundConnection = EasyMusic.GetCurrentSoundConnection();
+        bool wasPlayingSpotMusic = _playingSpotMusic;
 
         // just setup the connection if it's the current one
         if(currentSoundConnection == soundConnection)
@@ -103,8 +104,11 @@ public class MusicFlowHandler : MonoBehaviour, ILocationHandler
         }
 
         // Set in both branches, so the end handler returns to whatever was playing when this was
-        // called.
-        _connectionAfterSpotMusic = currentSoundConnection;
+        // called, unless that was spot music: then it keeps the music from before the spot music.
+        if (wasPlayingSpotMusic == false)
+        {
+            _connectionAfterSpotMusic = currentSoundConnection;
+        }
     }
 
     /// <summary>

@@ -252,9 +252,9 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
         _shadow.transform.SetParent(transform, false);
         _shadow.nearClipPlane = 1;
         _shadow.farClipPlane = 100;
-        _shadow.material = (Material)Resources.Load(((SimpleCharacterControllerData)_data)._shadowDataRef);
-        // Resources.Load returns the shared asset, so this colour change applies to every user of
-        // that material.
+        // A copy of the shared asset that Resources.Load returns, so the colour change below stays
+        // with this character.
+        _shadow.material = new Material((Material)Resources.Load(((SimpleCharacterControllerData)_data)._shadowDataRef));
         _shadow.material.color = new Color(0, 1, 1, 0.5f);
         // Only the RipplePlane bit is set. If that layer doesn't exist, NameToLayer returns −1 and
         // 1 << −1 becomes bit 31.
@@ -627,9 +627,7 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
 
     public void Dance()
     {
-        // Clears the target of whichever SimpleCharacterController is found first, not necessarily
-        // this one.
-        FindObjectOfType<SimpleCharacterController>()._pTarget = null;
+        _pTarget = null;
         _animator.SetTrigger("Dance");
         // Faces world −x.
         _cTransform.forward = Vector3.left;
@@ -637,7 +635,7 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
 
     public void Stumble()
     {
-        FindObjectOfType<SimpleCharacterController>()._pTarget = null;
+        _pTarget = null;
         _animator.SetTrigger("Stumble");
     }
 
