@@ -403,11 +403,11 @@ public class LEGOIDFacade
 			if (image.format != TextureFormat.ARGB32)
 			{
 				// Convert the texture to ARGB32
-				Texture2D textureNoAlpha = new Texture2D(image.width, image.height, TextureFormat.ARGB32, false);
-				textureNoAlpha.SetPixels(image.GetPixels());
-				textureNoAlpha.Apply(false);
-				textureData = textureNoAlpha.GetRawTextureData();
-				Object.Destroy(textureNoAlpha);
+				Texture2D textureARGB32 = new Texture2D(image.width, image.height, TextureFormat.ARGB32, false);
+				textureARGB32.SetPixels(image.GetPixels());
+				textureARGB32.Apply(false);
+				textureData = textureARGB32.GetRawTextureData();
+				Object.Destroy(textureARGB32);
 			}
 			else
 			{

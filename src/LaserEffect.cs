@@ -70,8 +70,8 @@ public partial class LaserEffect : MonoBehaviour
 
         //end length Debug - draw the length ray in red
 
-        Vector3 yes = Quaternion.AngleAxis(-90, transform.right) * lineVec;
-        Debug.DrawRay(transform.position, yes, Color.red);
+        Vector3 lengthRay = Quaternion.AngleAxis(-90, transform.right) * lineVec;
+        Debug.DrawRay(transform.position, lengthRay, Color.red);
     }
 
     void OnDrawGizmos()

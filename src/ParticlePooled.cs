@@ -36,10 +36,10 @@ public class ParticlePooled : MonoBehaviour
             {
                 bool shouldBreak = false;
 
-                foreach (ParticleSystem subPs in _particles)
+                foreach (ParticleSystem parentPs in _particles)
                 {
                     // IsChildOf is true for a transform itself, hence the self check.
-                    bool isChild = subPs.transform == ps.transform ? false : ps.transform.IsChildOf(subPs.transform);
+                    bool isChild = parentPs.transform != ps.transform && ps.transform.IsChildOf(parentPs.transform);
                     if (isChild)
                     {
                         shouldBreak = ps.time > 0.0f;

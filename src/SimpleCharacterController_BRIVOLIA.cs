@@ -352,8 +352,8 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
                     Vector3 ourDir = transform.forward;
                     float dot = Vector3.Dot(ourDir, targetDir);
                     float angle = Mathf.Acos(Mathf.Clamp(dot, -1f, 1f));
-                    float reverseAngle = Vector3.Dot(Vector3.Cross(ourDir, targetDir), transform.up) < 0 ? -angle : angle;
-                    transform.Rotate(0, reverseAngle * Mathf.Rad2Deg, 0);
+                    float turnAngle = Vector3.Dot(Vector3.Cross(ourDir, targetDir), transform.up) < 0 ? -angle : angle;
+                    transform.Rotate(0, turnAngle * Mathf.Rad2Deg, 0);
                 }
 
                 _animator.SetTrigger("Attack_Explode");
@@ -397,7 +397,7 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
         //If we have a target, turn to face him.
         if (_target != null)
         {
-            // Same turn rule as Attack_Blaster: an angle of 0 turns −90° and 90° turns 0°.
+            // An angle of 0 turns −90° and 90° turns 0°.
             Vector3 targetDir = Vector3.Normalize(_target.position - transform.position);
             Vector3 ourDir = transform.forward;
             float dot = Vector3.Dot(ourDir, targetDir);
@@ -445,7 +445,7 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
         //If we have a target, turn to face him.
         if (_target != null)
         {
-            // Same turn rule as Attack_Blaster: an angle of 0 turns −90° and 90° turns 0°.
+            // An angle of 0 turns −90° and 90° turns 0°.
             Vector3 targetDir = Vector3.Normalize(_target.position - transform.position);
             Vector3 ourDir = transform.forward;
             float dot = Vector3.Dot(ourDir, targetDir);
