@@ -27,7 +27,7 @@ public class FallingGameController : GameController
     /// <summary>
     /// π/3 radians, i.e. 60°, so six increments make a full turn.
     /// </summary>
-    public const float HAZARD_BLOCK_CHECK_ANGLE_INC = 1.0471976f;
+    public const float HAZARD_BLOCK_CHECK_ANGLE_INC = Mathf.PI / 3f;
     public const float HOLOCRON_ATTRACT_DIST = 10f;
 
     /// <summary>

@@ -84,7 +84,7 @@ public class RunningGameController : GameController
         }
 
         //create holocrons
-        ObjectPool.CreatePool<ActorHolocron>(Level._pInstance._holocronPrefab, 20);
+        ObjectPool.CreatePool<ActorHolocron>(Level._pInstance._holocronPrefab, NUM_HOLOCRONS_TO_POOL);
 
         // Lay the look-ahead blocks now that the pools exist.
         for (int i = 0; i < _numBlocksAhead; i++)

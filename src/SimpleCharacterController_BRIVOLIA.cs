@@ -428,7 +428,7 @@ public class SimpleCharacterController_BRIVOLIA : SimpleCharacterController
                 _lightsabers[i].transform.position = _weaponTransformsLeft[0].position;
                 // All start at the first left bone and fan out in 15° steps. Example with 3
                 // sabers: −30°, 0°, +30°.
-                _lightsabers[i].transform.rotation = Quaternion.AngleAxis((i - (_lightsabers.Count - 1 - (i % numLasers))) * 15, new Vector3(0, 1, 0)) * transform.rotation;
+                _lightsabers[i].transform.rotation = Quaternion.AngleAxis((i - (_lightsabers.Count - 1 - (i % numLasers))) * 15, Vector3.up) * transform.rotation;
             }
         }
     }
