@@ -89,9 +89,7 @@ public class Explosion : MonoBehaviour
 
     void OnExplodeComplete()
     {
-        {
-            gameObject.SetActive(false);
-        }
+        gameObject.SetActive(false);
     }
 
     // Update is called once per frame

@@ -68,7 +68,7 @@ public class GUIObjectImageData
 	/// </summary>
 	public static bool FullRefreshMode;
 
-	private GUIObjectImageData.GUIImageFlags _guiImageFlags;
+	private GUIImageFlags _guiImageFlags;
 
 	internal string _imageName;
 
@@ -203,11 +203,11 @@ public class GUIObjectImageData
 	{
 	}
 
-	private void ToggleFlag(GUIObjectImageData.GUIImageFlags flag)
+	private void ToggleFlag(GUIImageFlags flag)
 	{
 	}
 
-	private void SetFlag(GUIObjectImageData.GUIImageFlags flag, bool set)
+	private void SetFlag(GUIImageFlags flag, bool set)
 	{
 	}
 }

@@ -61,7 +61,7 @@ public class GUIObjectTextData
 		ShouldRefresh = 0x1
 	}
 
-	private GUIObjectTextData.GUITextFlags _guiTextFlags;
+	private GUITextFlags _guiTextFlags;
 
 	internal GUIFont _font;
 
@@ -160,11 +160,11 @@ public class GUIObjectTextData
 	{
 	}
 
-	private void CreateGlyphSegments(GUIFontSpriteData currentSprite, GUIObjectTextData.GlyphCreateData glyphCreateData)
+	private void CreateGlyphSegments(GUIFontSpriteData currentSprite, GlyphCreateData glyphCreateData)
 	{
 	}
 
-	private void CreateGlyphSegment(GUIFontSpriteData currentSprite, GUIObjectTextData.GlyphCreateData glyphCreateData, ref Vector3[] v, Vector2 uv2, float top, float bottom, float topc = 0f, float botc = 1f)
+	private void CreateGlyphSegment(GUIFontSpriteData currentSprite, GlyphCreateData glyphCreateData, ref Vector3[] v, Vector2 uv2, float top, float bottom, float topc = 0f, float botc = 1f)
 	{
 	}
 
@@ -209,11 +209,11 @@ public class GUIObjectTextData
 		renderer = null;
 	}
 
-	private void ToggleFlag(GUIObjectTextData.GUITextFlags flag)
+	private void ToggleFlag(GUITextFlags flag)
 	{
 	}
 
-	private void SetFlag(GUIObjectTextData.GUITextFlags flag, bool set)
+	private void SetFlag(GUITextFlags flag, bool set)
 	{
 	}
 }

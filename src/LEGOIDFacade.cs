@@ -323,7 +323,7 @@ public class LEGOIDFacade
 	public void GenericPostRequest (string url, string contentType, byte[] data)
 	{
 		#if UNITY_IPHONE && !UNITY_EDITOR
-		LEGOIDRawDataPostRequest (url, contentType, (int)data.Length, data);
+		LEGOIDRawDataPostRequest (url, contentType, data.Length, data);
 		#else
 		#endif
 	}

@@ -47,7 +47,7 @@ public class StreamingVideo : MonoBehaviour
 	/// </summary>
 	private Dictionary<string, string> videoURLs;
 
-	private Action<StreamingVideo.MovieStopReason> onMovieComplete;
+	private Action<MovieStopReason> onMovieComplete;
 
 	private WWW www;
 
@@ -95,7 +95,7 @@ public class StreamingVideo : MonoBehaviour
 	{
 	}
 
-	public void SetMovieName(string movie, Action<StreamingVideo> onMovieReady, Action<StreamingVideo.MovieStopReason> onMovieComplete = null)
+	public void SetMovieName(string movie, Action<StreamingVideo> onMovieReady, Action<MovieStopReason> onMovieComplete = null)
 	{
 	}
 
@@ -103,7 +103,7 @@ public class StreamingVideo : MonoBehaviour
 	/// This overload also takes doPlayOnComplete, and in it the completion callback is not
 	/// optional.
 	/// </summary>
-	public void SetMovieName(string movie, bool doPlayOnComplete, Action<StreamingVideo> onMovieReady, Action<StreamingVideo.MovieStopReason> onMovieComplete)
+	public void SetMovieName(string movie, bool doPlayOnComplete, Action<StreamingVideo> onMovieReady, Action<MovieStopReason> onMovieComplete)
 	{
 	}
 
@@ -135,7 +135,7 @@ public class StreamingVideo : MonoBehaviour
 	{
 	}
 
-	private void CompleteMovie(StreamingVideo.MovieStopReason reason)
+	private void CompleteMovie(MovieStopReason reason)
 	{
 	}
 

@@ -34,7 +34,7 @@ public class TexturePack : MonoBehaviour
 	/// <summary>
 	/// The rect lookup maps each texture name to its region in the atlas and the channel it uses.
 	/// </summary>
-	private Dictionary<string, TexturePack.TextureInfo> _rects;
+	private Dictionary<string, TextureInfo> _rects;
 
 	private string[] _names;
 
