@@ -98,11 +98,8 @@ namespace UnityEngine
     {
         public Vector3[] vertices;
 
-        int[] _triangles;
-
         public void SetTriangles(int[] triangles, int submesh)
         {
-            _triangles = triangles;
         }
 
         public void RecalculateNormals()
