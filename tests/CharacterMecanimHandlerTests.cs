@@ -73,7 +73,7 @@ public class CharacterMecanimHandlerTests : EngineTest
     [Fact]
     public void ControllableTransformFollowsYawTheShortWayAcrossZero()
     {
-        CharacterMecanimHandler handler = Handler<CharacterMecanimHandler>(out Animator animator);
+        CharacterMecanimHandler handler = Handler<CharacterMecanimHandler>(out _);
         handler.transform.eulerAngles = new Vector3(0f, 10f, 0f);
         handler.controllableTransform = new GameObject("turret").transform;
         handler.controllableTransform.eulerAngles = new Vector3(20f, 350f, 5f);

@@ -7,7 +7,7 @@ public class LEGOIDScreenRotationTests : EngineTest
     static void AssertOnlyAutorotatesTo(DeviceOrientation allowed)
     {
         bool[] flags = { Screen.autorotateToPortrait, Screen.autorotateToPortraitUpsideDown, Screen.autorotateToLandscapeLeft, Screen.autorotateToLandscapeRight };
-        Assert.Equal(Enumerable.Range(1, 4).Select(i => i == (int)allowed), flags);
+        Assert.Equal(new[] { DeviceOrientation.Portrait, DeviceOrientation.PortraitUpsideDown, DeviceOrientation.LandscapeLeft, DeviceOrientation.LandscapeRight }.Select(orientation => orientation == allowed), flags);
         Assert.Equal(ScreenOrientation.AutoRotation, Screen.orientation);
     }
 

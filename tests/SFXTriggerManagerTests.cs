@@ -15,7 +15,7 @@ public class SFXTriggerManagerTests : EngineTest
         foreach (string name in new[] { "night", "night", "default", "Night" })
             manager.AddOverride(name);
 
-        Assert.Equal(new List<string> { "default", "night", "Night" }, manager._overrides);
+        Assert.Equal(new List<string> { SFXTriggerManager.DEFAULT_OVERRIDE, "night", "Night" }, manager._overrides);
     }
 
     [Fact]
